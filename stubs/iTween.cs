@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum LoopType { none, loop, pingPong }
+	public enum LoopType { none, pingPong }
 
 	bool scale, punch, pingPong;
 	Vector3 from, to;
