@@ -23,8 +23,9 @@ public static class Game {
 		var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		switch (w.Length == 0 ? "" : w[0]) {
 		case "click":
-			Named(w[1])?.SendMessage("OnMouseDown");
-			Named(w[1])?.SendMessage("OnMouseUp");
+			var target = Named(w[1]);
+			target?.SendMessage("OnMouseDown");
+			target?.SendMessage("OnMouseUp");
 			break;
 		case "press":
 			Input.mouseHeld = true;
@@ -94,18 +95,18 @@ public static class Game {
 			if (go.GetComponent<Item>() != null)
 				continue;
 			s.Append(go.name + " " + go.transform.position);
-			if (go.GetComponent<TextMesh>() != null)
-				s.Append(" text \"" + go.GetComponent<TextMesh>().text + "\"");
-			if (go.GetComponent<GUIText>() != null)
-				s.Append(" text \"" + go.GetComponent<GUIText>().text + "\"");
-			if (go.GetComponent<SpriteRenderer>() != null)
-				s.Append(" sprite " + (go.GetComponent<SpriteRenderer>().sprite?.name ?? "none"));
-			if (go.GetComponent<LayBombs>() != null)
-				s.Append(" bombs " + go.GetComponent<LayBombs>().bombCount);
-			if (go.GetComponent<Rigidbody2D>() != null)
-				s.Append(" velocity " + go.GetComponent<Rigidbody2D>().velocity);
-			if (go.GetComponent<Animator>()?.trigger != null)
-				s.Append(" trigger " + go.GetComponent<Animator>().trigger);
+			if (go.GetComponent<TextMesh>() is TextMesh mesh)
+				s.Append(" text \"" + mesh.text + "\"");
+			if (go.GetComponent<GUIText>() is GUIText text)
+				s.Append(" text \"" + text.text + "\"");
+			if (go.GetComponent<SpriteRenderer>() is SpriteRenderer sprite)
+				s.Append(" sprite " + (sprite.sprite?.name ?? "none"));
+			if (go.GetComponent<LayBombs>() is LayBombs bombs)
+				s.Append(" bombs " + bombs.bombCount);
+			if (go.GetComponent<Rigidbody2D>() is Rigidbody2D body)
+				s.Append(" velocity " + body.velocity);
+			if (go.GetComponent<Animator>()?.trigger is string trigger)
+				s.Append(" trigger " + trigger);
 			s.Append('\n');
 		}
 		foreach (var label in GUI.labels)
