@@ -42,7 +42,6 @@ public static class Scenes {
 		var item = Prefab("Item");
 		item.AddComponent<SpriteRenderer>().bounds.size = new Vector3(.4f, .4f);
 		item.AddComponent<Item>();
-		item.transform.localScale = new Vector3(.8f, .8f, 1);
 		var click = Prefab("effectClick");
 		var clip = click.AddComponent<Animator>();
 		clip.enabled = false;

@@ -231,7 +231,7 @@ public class managerControl : MonoBehaviour {
 				// gán sprite bt random cho obj
                 obj.GetComponent<SpriteRenderer>().sprite = Sprites[RdForItems];
                	// set kích thước cho obj
-                obj.transform.localScale.Set(0.8f, 0.8f, 1);
+                obj.transform.localScale = new Vector3(0.8f, 0.8f, 1);
 				// gán giá trị cho map
                 map[i, j] = RdForItems;
 				// tạo dictionry với Vector2 la R lu kiếu
@@ -537,7 +537,7 @@ public class managerControl : MonoBehaviour {
 						// gán sprite bt random cho obj
 		                obj.GetComponent<SpriteRenderer>().sprite = Sprites[RdForItems];
 		               	// set kích thước cho obj
-		                obj.transform.localScale.Set(0.8f, 0.8f, 1);
+		                obj.transform.localScale = new Vector3(0.8f, 0.8f, 1);
 						// gán giá trị cho map
 		                map[Row,Col] = RdForItems;
 			
@@ -552,7 +552,7 @@ public class managerControl : MonoBehaviour {
 						// gán sprite bt random cho obj
 		                obj.GetComponent<SpriteRenderer>().sprite = Sprites[RdForItems];
 		               	// set kích thước cho obj
-		                obj.transform.localScale.Set(0.8f, 0.8f, 1);
+		                obj.transform.localScale = new Vector3(0.8f, 0.8f, 1);
 						// gán giá trị cho map
 		                map[Row,Col] = RdForItems;
 			

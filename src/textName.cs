@@ -46,9 +46,8 @@ public class textName : MonoBehaviour {
 			// Rects are authored for an 800x480 screen and scaled per axis.
 			_w_tyle=Screen.width/800f;
 			_h_tyle=Screen.height/480f;
-			// The width ratio is rounded first. For example, 1280/800 = 1.6 rounds to 2, doubling
-			// the font, and a screen under 400 px wide rounds to 0.
-			_style.fontSize = Mathf.RoundToInt(_w_tyle) * _fontSize;
+			// The font scales with the width ratio, like the label rects.
+			_style.fontSize = Mathf.RoundToInt(_w_tyle * _fontSize);
 			
 			_style.normal.textColor=Color.white;
 		
