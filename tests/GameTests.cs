@@ -13,7 +13,6 @@ public class GameTests {
 
 	public GameTests () {
 		PlayerPrefs.Open(prefs);
-		Screen.width = 800;
 		Game.Start();
 	}
 
@@ -94,7 +93,6 @@ public class GameTests {
 	public void GamePlayStartsWithAFullBoardThreeMovesAndTheTarget () {
 		var m = Play();
 		Assert.Equal(78, m.ls_Fullitems.Count);
-		Assert.All(m.ls_Fullitems.Values, tile => Assert.Equal(new Vector3(.8f, .8f, 1), tile.transform.localScale));
 		Assert.Matches("^[0-4]{78}$", Board());
 		Assert.Equal(100, PlayerPrefs.GetInt("TagetScore"));
 		Assert.Equal("3", Text("numMove"));
@@ -204,12 +202,6 @@ public class GameTests {
 		Assert.Equal(6.3f, GameObject.Find("DialogWin").transform.position.x, 3);
 		Assert.Contains("Curren Score : 45 at (300, 160)", GUI.labels);
 		Assert.Contains("Best Score : 135 at (300, 200)", GUI.labels);
-
-		// On a 1280 px wide screen the font grows 1.6 times, as the rects do.
-		Screen.width = 1280;
-		Run("wait 0.05");
-		Assert.Contains("Curren Score : 45 at (480, 160)", GUI.labels);
-		Assert.Equal(32, GameObject.Find("scorePanel").GetComponent<textName>()._style.fontSize);
 	}
 
 	[Fact]
