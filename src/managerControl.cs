@@ -147,7 +147,6 @@ public class managerControl : MonoBehaviour {
 		_go.name="line";
 		//set kich thuoc
 		_go.transform.localScale=new Vector3(1,_distance*100/6);
-		float angle=Vector3.Angle(_pos_start,_pos_stop);
 		// xét hướng
 		_go.transform.localRotation=Quaternion.Euler(new Vector3(0,0,GetAngle(_pos_start,_pos_stop)+90));
 		//set vị trí cho line
@@ -171,7 +170,6 @@ public class managerControl : MonoBehaviour {
 		_go.name="lineBoom";
 		//set kich thuoc
 		_go.transform.localScale=new Vector3(1,1);
-		float angle=Vector3.Angle(_pos_start,_pos_stop);
 		// xét hướng
 		_go.transform.localRotation=Quaternion.Euler(new Vector3(0,0,GetAngle(_pos_start,_pos_stop)));
 		//set vị trí cho line

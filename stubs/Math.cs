@@ -32,14 +32,6 @@ namespace UnityEngine
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y); }
 
-		// The angle between two directions, in degrees.
-		public static float Angle(Vector3 from, Vector3 to)
-		{
-			double dot = from.x * to.x + from.y * to.y + from.z * to.z;
-			double lengths = System.Math.Sqrt((from.x * from.x + from.y * from.y + from.z * from.z) * (to.x * to.x + to.y * to.y + to.z * to.z));
-			return (float)(System.Math.Acos(System.Math.Clamp(dot / lengths, -1, 1)) * 180 / System.Math.PI);
-		}
-
 		public override string ToString() { return $"({x:0.##}, {y:0.##}, {z:0.##})"; }
 	}
 
