@@ -60,7 +60,7 @@ public class GameTests {
 
 	static int Count (string name) { return Engine.Objects.Count(o => o.name == name); }
 
-	static string Board () { return string.Concat(Game.Show().Split('\n').Skip(1).Take(6)); }
+	static string Board () { return string.Concat(Game.Show().Split('\n').Skip(1).Take(managerControl.NumRow)); }
 
 	[Fact]
 	public void PlayBouncesThenShowsAnAdAndLoadsGamePlayAtLevelOne () {
